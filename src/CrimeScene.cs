@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class CrimeScene : MonoBehaviour
+{
+    void Start()
+    {   
+    }
+
+    void Update()
+    {   
+    }
+}

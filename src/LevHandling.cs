@@ -1,0 +1,67 @@
+using UnityEngine;
+
+public class LevHandling : MonoBehaviour {
+
+	int LevNO;
+	int LockedFrom;
+
+
+	void Start () {
+		LevNO = PlayerPrefs.GetInt ("LevNo");
+		LockedFrom = PlayerPrefs.GetInt ("LockedFrom");
+    }
+
+    public FishName Name;
+	/// <summary>
+	/// Static, so the count survives scene reloads and is shared across all LevHandling instances;
+	/// nothing here resets it.
+	/// </summary>
+	public static int CounterOfHuman_TopWater;
+
+
+    /// <summary>
+    /// Counts a kill only when the parent tag matches the level group: Human_TopWater on levels 0,
+    /// 3, 6, 9, and LargeFish on 1, 4, 7, 10.
+    /// </summary>
+    void DeathCall(GameObject DestroyingGameObject)
+    {
+        // The destroyed object must have a parent, or this throws.
+        if (DestroyingGameObject.transform.parent.tag == "Human_TopWater") {
+            if (LevNO == 0 || LevNO == 3 || LevNO == 6 || LevNO == 9)
+            {
+                CounterOfHuman_TopWater++;
+            }
+        }
+        if (DestroyingGameObject.transform.parent.tag == "LargeFish") {
+            if (LevNO == 1 || LevNO == 4 || LevNO == 7 || LevNO == 10)
+            {
+                CounterOfHuman_TopWater++;
+            }
+        }
+    }
+
+    void AttackDeathCal()
+    {
+    }
+
+    /// <summary>
+    /// Counts SmallFish and LargeFish kills here regardless of level number.
+    /// </summary>
+    void DeathIn2ndLev(GameObject DestroyingGameObject)
+    {
+        Debug.Log("%%%%%%%%%%%%%% " + DestroyingGameObject);
+        Debug.Log("%%%%%% Name %%%%%%%% " + DestroyingGameObject.name);
+        Debug.Log("%%%%%% Tag %%%%%%%% " + DestroyingGameObject.tag);
+        Debug.Log("%%%%%% Tag %%%%%%%% " + DestroyingGameObject.name);
+        Debug.Log("%%%%%% Tag %%%%%%%% " + DestroyingGameObject.transform.parent          .name);
+        Debug.Log("%%%%%% Tag %%%%%%%% " + DestroyingGameObject.transform.parent.tag);
+        if (DestroyingGameObject.transform.parent.tag == "SmallFish" || DestroyingGameObject.transform.parent.tag == "LargeFish")
+        {
+            CounterOfHuman_TopWater++;
+
+        }
+    }
+
+
+    
+}

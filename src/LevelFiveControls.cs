@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class LevelFiveControls : MonoBehaviour {
+	
+	int Triggercont;
+	
+	GameplayController gpc;
+	void Start () {
+        gpc = FindObjectOfType<GameplayController>();
+	}
+	
+	void Update () {
+	
+	}
+	
+	void OnTriggerEnter(Collider other)
+    {
+		 // The first Player entry completes the level at once; Triggercont blocks repeats.
+		 if (other.CompareTag ("Player") && Triggercont == 0) {
+			Debug.Log ("Animation start for level one");
+			GameObject temp = GameObject.FindGameObjectWithTag ("Player");
+			Debug.Log ("teemp name is" + temp.name);
+			
+			Triggercont ++;
+            temp.SetActive(false);
+			ShowLevelComplete ();
+			
+		}
+    }
+	 
+	void ShowLevelComplete()
+	{
+		Debug.Log ("Level Completed from abc");
+		gpc.ShowLevelCompleted ();
+	}
+}
