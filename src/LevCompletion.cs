@@ -4,7 +4,7 @@ public class LevCompletion : MonoBehaviour {
 
 	public int HuntingAnimals;
 	
-	public UIHandler UIhandlerScript; 
+	public GameplayController UIhandlerScript; 
 	bool UpdateCheck;
 	// Use this for initialization
 	void Start () {
@@ -29,7 +29,7 @@ public class LevCompletion : MonoBehaviour {
 		if(!UpdateCheck)
 		{
 		UpdateCheck = true;
-		UIhandlerScript.GameComplete();
+		UIhandlerScript.ShowLevelCompleted();
 		}
 	}
 }

@@ -1,0 +1,5 @@
+/// <summary>
+/// The gameplay camera's follow script.
+/// </summary>
+public class CamSmoothFollow : SmoothFollowCSharp {
+}

@@ -1,0 +1,5 @@
+// Where the player fish swims.
+public enum FishState {
+	WaterSurface,
+	UnderWater
+}

@@ -1,0 +1,7 @@
+using UnityEngine.SceneManagement;
+
+public class MASHApplication {
+	public static void LoadLevel (string name) {
+		SceneManager.LoadScene (name);
+	}
+}

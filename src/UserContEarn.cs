@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Marker component; the level controller looks it up.
+public class UserContEarn : MonoBehaviour {
+}

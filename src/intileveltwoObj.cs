@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Marker component; Level2AnimHandler looks it up.
+public class intileveltwoObj : MonoBehaviour {
+}
