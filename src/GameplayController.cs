@@ -193,6 +193,15 @@ public class GameplayController : MonoBehaviour {
 		
 		AdInitializer.ShowGameFaillScreenAdd();
 	}
+	// Sent by the police and race triggers to the object named GamePlayController.
+	void GameOver()
+	{
+		ShowLevelFailed();
+	}
+	void FinalGameComplete()
+	{
+		ShowLevelCompleted();
+	}
 	
 	public void NextLevel()
 	{
