@@ -28,7 +28,7 @@ public class FishAttackAI : MonoBehaviour {
 	float MaxRange=500;
 	void Start () {
 
-		 LevNO = PlayerPrefs.GetInt("LevNo");
+		 LevNO = PlayerPrefs.GetInt("LevelNo");
 		LockedFrom = PlayerPrefs.GetInt("LockedFrom");
 
 		Player = GameObject.FindGameObjectWithTag("Player");

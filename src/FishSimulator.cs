@@ -49,7 +49,7 @@ public class FishSimulator : MonoBehaviour
 	void Start()
 	{
 
-		 LevNO = PlayerPrefs.GetInt("LevNo");
+		 LevNO = PlayerPrefs.GetInt("LevelNo");
 		LockedFrom = PlayerPrefs.GetInt("LockedFrom");
 
 		rigid = GetComponent<Rigidbody>() as Rigidbody;

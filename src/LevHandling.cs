@@ -7,14 +7,15 @@ public class LevHandling : MonoBehaviour {
 
 
 	void Start () {
-		LevNO = PlayerPrefs.GetInt ("LevNo");
+		LevNO = PlayerPrefs.GetInt ("LevelNo");
 		LockedFrom = PlayerPrefs.GetInt ("LockedFrom");
+		CounterOfHuman_TopWater = 0;
     }
 
     public FishName Name;
 	/// <summary>
-	/// Static, so the count survives scene reloads and is shared across all LevHandling instances;
-	/// nothing here resets it.
+	/// Static, so the count is shared across all LevHandling instances; Start resets it for each
+	/// level.
 	/// </summary>
 	public static int CounterOfHuman_TopWater;
 

@@ -109,14 +109,21 @@ namespace UnityEngine
 			return c;
 		}
 
-		// Calls the method on every component that has it; an inactive object gets nothing.
+		// Calls the method on every component that has it; an inactive object gets nothing. As in
+		// Unity, a receiver's exception is logged and the sender goes on.
 		public void SendMessage (string methodName, object value = null)
 		{
 			if (!activeInHierarchy)
 				return;
 			bool received = false;
-			foreach (Component c in components.ToArray ())
-				received |= EngineStandIn.Call (c, methodName, value);
+			foreach (Component c in components.ToArray ()) {
+				try {
+					received |= EngineStandIn.Call (c, methodName, value);
+				} catch (System.Exception e) {
+					received = true;
+					Debug.LogError (e);
+				}
+			}
 			if (!received)
 				Debug.LogError ("SendMessage " + methodName + " has no receiver!");
 		}
