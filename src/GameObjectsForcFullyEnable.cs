@@ -8,7 +8,7 @@ public class GameObjectsForcFullyEnable : MonoBehaviour {
 	}
 	void Enables(){
 		foreach (GameObject obj in ObjectsToEnable) {
-
+			obj.SetActive(true);
 		}
 	}
 	
