@@ -215,12 +215,12 @@ namespace UnityEngine
 
 		public void CancelInvoke (string methodName)
 		{
-			EngineStandIn.invokes.RemoveAll (i => i.target == this && i.method == methodName);
+			EngineStandIn.invokes.RemoveAll (i => ReferenceEquals (i.target, this) && i.method == methodName);
 		}
 
 		public bool IsInvoking (string methodName)
 		{
-			return EngineStandIn.invokes.Exists (i => i.target == this && i.method == methodName);
+			return EngineStandIn.invokes.Exists (i => ReferenceEquals (i.target, this) && i.method == methodName);
 		}
 
 		internal override Component CopyFor (GameObject owner)
