@@ -79,7 +79,7 @@ public class FishSimulator : MonoBehaviour
 	public void DoneManualAttack(){
 		AnimationController.SetBool("Attack",false);
 		if(AttackedPrey!=null){
-
+			AttackedPrey.GetComponent<FishAttackAI>().ReduceHealth();
 		}
 	}
 	public void DisableManualAttack(){
@@ -261,10 +261,11 @@ public class FishSimulator : MonoBehaviour
 		Debug.Log("Forward "+Forward);
 		Debug.Log("Input Vector "+RotateLeft);
 		if(keyPressedW==false && keyPressedS==false ){
+			RotateUp=0;
 		}
 		if(keyPressedD==false && keyPressedA==false ){
+			RotateLeft=0;
 		}
-		// RotateUp and RotateLeft keep their last value after the key is released.
 		transform.Rotate(new Vector3(0,RotateLeft,RotateUp));
 		if(keyPressedArrowForward){
 			CurrentVelocity+=Time.deltaTime*SwimAcceleration;

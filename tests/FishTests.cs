@@ -30,13 +30,17 @@ public class FishTests : Scene {
 		Run (1);
 		Near (new Vector3 (0.985f, 0, -0.174f), fish.transform.right);
 		Assert.Equal (5, Speed (fish), 3);
-		EngineStandIn.PressKey (KeyCode.A);
+		EngineStandIn.ReleaseKey (KeyCode.D);
 		EngineStandIn.PressKey (KeyCode.Space);
 		Run (1);
-		Near (new Vector3 (1, 0, 0), fish.transform.right);
+		Near (new Vector3 (0.985f, 0, -0.174f), fish.transform.right);
 		Assert.Equal (7.5f, Speed (fish), 3);
+		EngineStandIn.PressKey (KeyCode.A);
+		Run (1);
+		EngineStandIn.ReleaseKey (KeyCode.A);
 		fish.ToggleBoost ();
 		Run (1);
+		Near (new Vector3 (1, 0, 0), fish.transform.right);
 		Assert.Equal (5, Speed (fish), 3);
 
 		EngineStandIn.PressKey (KeyCode.S);
@@ -44,7 +48,6 @@ public class FishTests : Scene {
 		fish.SendMessage ("TestPlayerStateOnWaterTopCollission");
 		Assert.False (body.useGravity);
 		EngineStandIn.ReleaseKey (KeyCode.S);
-		EngineStandIn.PressKey (KeyCode.W);
 		Run (0.1f);
 		fish.SendMessage ("TestPlayerStateOnWaterTopCollission");
 		Assert.True (body.useGravity);
@@ -114,7 +117,7 @@ public class FishTests : Scene {
 
 	[Fact]
 	public void AttackingFishChasesBitesGoesBackAndDiesOnTheSixthHit () {
-		PlayerPrefs.SetInt ("LevelNo", 2);
+		PlayerPrefs.SetInt ("LevelNo", 5);
 		FishSimulator fish = Fish ();
 		fish.transform.position = new Vector3 (0, 0, 50);
 		GameObject flock = Obj ("flock");
@@ -154,17 +157,24 @@ public class FishTests : Scene {
 		fish.transform.position = enemy.transform.position + new Vector3 (0, 0, 5);
 		Run (2);
 		Assert.True (enemy.isAttacking);
+		fish.CurrentHealth = 50;
 		for (int hit = 0; hit < 5; hit++) {
-			enemy.ReduceHealth ();
+			fish.ManualAttackButtonPressed ();
+			Run (1);
 		}
+		Assert.True (enemy != null && bite.GetBool ("Attack"));
 		Assert.Equal (0, LevHandling.CounterOfHuman_TopWater);
-		enemy.ReduceHealth ();
+		GameObject eaten = enemy.gameObject;
+		fish.ManualAttackButtonPressed ();
+		Run (1);
 		Assert.Equal (1, LevHandling.CounterOfHuman_TopWater);
-		Assert.Same (fish.MouthJoint.transform, enemy.transform.parent);
-		Run (0.1f);
+		Assert.Same (fish.MouthJoint.transform, eaten.transform.parent);
+		Assert.InRange (fish.CurrentHealth, 53, 54);
 		Assert.True (enemy == null);
-		Run (2);
-		Assert.True (flock.transform.childCount == 1 && fish.AttackedPrey == null);
+		Run (1.9f);
+		Assert.True (eaten != null);
+		Run (0.2f);
+		Assert.True (eaten == null && fish.AttackedPrey == null);
 	}
 
 	[Fact]
