@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the selected and unselected green objects; the selection handlers leave both untouched.
+/// Holds the selected and unselected green objects; the green handler shows the selected one and hides the other, the snow handler does the reverse.
 /// </summary>
 public class GreenSelectedImage : MonoBehaviour {
 
@@ -22,13 +22,15 @@ public class GreenSelectedImage : MonoBehaviour {
 
 	public void SelectedGreenFunction()
 	{
-		
+		SelectedGreen.SetActive(true);
+		unSelectedGreen.SetActive(false);
 	}
 
 
 	public void SelectedSnowFunction()
 	{
-		
+		SelectedGreen.SetActive(false);
+		unSelectedGreen.SetActive(true);
 	}
 	
 

@@ -165,6 +165,17 @@ public class GarageTests : Scene {
 	}
 
 	[Fact]
+	public void GreenAndSnowOptionsShowWhichIsSelected () {
+		GreenSelectedImage options = Add<GreenSelectedImage> ();
+		options.SelectedGreen = Obj (active: false);
+		options.unSelectedGreen = Obj ();
+		options.SelectedGreenFunction ();
+		Assert.True (options.SelectedGreen.activeSelf && !options.unSelectedGreen.activeSelf);
+		options.SelectedSnowFunction ();
+		Assert.True (!options.SelectedGreen.activeSelf && options.unSelectedGreen.activeSelf);
+	}
+
+	[Fact]
 	public void SpaceSpawnsACubeForceTurnsAndObjectsGetEnabled () {
 		CubeTestScript cubes = Add<CubeTestScript> ();
 		cubes.gameObject.AddComponent<Animator> ();
