@@ -169,7 +169,7 @@ public class GameplayController : MonoBehaviour {
 		}
 
 		System.TimeSpan time  = new System.TimeSpan(0,0,(int)finishingTime);   
-		 CurrentTimeLabel.text = TotalTime.ToString() ;
+		 CurrentTimeLabel.text = string.Format("{0}:{1}",time.Minutes,time.Seconds) ;
 				int	 pcoins=PlayerPrefs.GetInt("Coins");
 				// Each completion adds 50 to the stored coins. For example, 120 becomes 170.
 				rupee=pcoins+50;

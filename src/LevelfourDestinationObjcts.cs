@@ -18,9 +18,10 @@ public class LevelfourDestinationObjcts : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other)
     {
-		// Cont is never raised, so each entry during the 2-second delay queues another completion.
+		// Only the first entry queues the completion.
 		if (other.CompareTag ("Player") && Cont == 0) {
 			Invoke ("ShowLevelComplete", 2);
+			Cont++;
 		
 		}
     }

@@ -9,11 +9,15 @@ public class ObjectColor : MonoBehaviour
   {
   }
 
+  // Made once and reused, so repeated colors leave no orphaned copies.
+  private Material material;
+
   private void OnSetColor(Color color)
   { 
     // Copies the shared material so the new color changes only this renderer, not every object
     // sharing it.
-    Material material = new Material(this.GetComponent<Renderer>().sharedMaterial);
+    if (material == null)
+      material = new Material(this.GetComponent<Renderer>().sharedMaterial);
     material.color = color;
     this.GetComponent<Renderer>().material = material;
   }

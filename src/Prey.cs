@@ -35,10 +35,12 @@ public class Prey : MonoBehaviour
 		if (gameObject.GetComponent<Animator> () != null)
 			Destroy (gameObject.GetComponent<Animator> ());
 		
+		// The flock is read first, as eating moves this fish to the player's mouth.
+		Transform Flock = transform.parent;
 		// Eat the prey.
 		PlayerFish.EatPrey (this.gameObject);
 		
-		gameObject.SendMessage ("TestAllDeath");
+		Flock.SendMessage ("TestAllDeath");
 	}
 	
 	void OnTriggerEnter (Collider collidedObj)

@@ -117,8 +117,8 @@ public class RandomFishFlockGenerator : MonoBehaviour
 
 	void TestAllDeath ()
 	{
-		// Checks every child, the map point included.
-		if (transform.childCount == 0) {
+		// The map point is the last child once every fish is gone.
+		if (transform.childCount <= 1) {
 			Destroy (gameObject);
 		}
 	}

@@ -76,7 +76,7 @@ public class FishTests : Scene {
 		generator.Model = Obj ("model");
 		generator.MinMembers = 2;
 		generator.MaxMembers = 3;
-		LevCompletion completion = flock.AddComponent<LevCompletion> ();
+		LevCompletion completion = Add<LevCompletion> ();
 		completion.HuntingAnimals = 2;
 		completion.UIhandlerScript = gc;
 		LevHandling.CounterOfHuman_TopWater = 7;
@@ -100,6 +100,7 @@ public class FishTests : Scene {
 		Touch (second.gameObject, fish.gameObject);
 		Assert.Equal (2, LevHandling.CounterOfHuman_TopWater);
 		Run (4.8f);
+		Assert.True (flock == null);
 		Assert.False (gc.LevelCompleteScreen.activeSelf);
 		Run (0.5f);
 		Assert.True (gc.LevelCompleteScreen.activeSelf);
