@@ -32,14 +32,14 @@ public class FishAttackAI : MonoBehaviour {
 		LockedFrom = PlayerPrefs.GetInt("LockedFrom");
 
 		Player = GameObject.FindGameObjectWithTag("Player");
-		Follow = gameObject.GetComponent<SmoothFollowCSharp>() as SmoothFollowCSharp;
+		Follow = gameObject.GetComponent<SmoothFollowCSharp>();
 		// Detached marker holding the pose where the fish left its path. It has no parent, so it
 		// stays put while the path moves on.
 		BeforeDetrackTransform = new GameObject();
 		BeforeDetrackTransform.name="BeforeDetrackTransform";
 		BeforeDetrackTransform.transform.parent = null;
-		FishAnimator = gameObject.GetComponent<Animator>() as Animator;
-		PlayerFish = Player.GetComponent<FishSimulator>() as FishSimulator;
+		FishAnimator = gameObject.GetComponent<Animator>();
+		PlayerFish = Player.GetComponent<FishSimulator>();
 		Currenthealth = MaxHealth;
 	}
 	void EnableInSite(){

@@ -1,9 +1,5 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
-
-using Object = UnityEngine.Object;
-using Random = System.Random;
 
 /// <summary>
 /// Player fish. It reads keys and on-screen buttons, moves along transform.right, switches between
@@ -52,9 +48,9 @@ public class FishSimulator : MonoBehaviour
 		 LevNO = PlayerPrefs.GetInt("LevelNo");
 		LockedFrom = PlayerPrefs.GetInt("LockedFrom");
 
-		rigid = GetComponent<Rigidbody>() as Rigidbody;
+		rigid = GetComponent<Rigidbody>();
 		if(AnimationController==null){
-			AnimationController = GetComponent<Animator>() as Animator;
+			AnimationController = GetComponent<Animator>();
 		}
 	}
 	public void ForwardButtonDown(){

@@ -7,7 +7,7 @@ public class ForceTest : MonoBehaviour {
 	Rigidbody rb;
 	public float RotateValue;
 	void Start () {
-		rb = transform.GetComponent<Rigidbody>() as Rigidbody;
+		rb = transform.GetComponent<Rigidbody>();
 		 // Calls ChangeRotation every 5 s, starting after 5 s.
 		 InvokeRepeating("ChangeRotation", 5.0f, 5f);
 	}

@@ -50,7 +50,7 @@ public class GameplayController : MonoBehaviour {
 		 InitCars(Carnum);
 		 SetTime();
 		Debug.Log("Total Time"+SelectedLevelInfo.FinishingTime);
-		EarnContObj = FindObjectOfType<UserContEarn>() as UserContEarn;
+		EarnContObj = FindObjectOfType<UserContEarn>();
 		// Resets the time scale, since the complete, failed and pause screens leave it at 0.
 		Time.timeScale=1;
 
@@ -67,7 +67,7 @@ public class GameplayController : MonoBehaviour {
 	void Update () {
 		// Once the countdown reaches zero, the level is failed. The early return in
 		// ShowLevelFailed keeps this from repeating every frame.
-		if((TotalTime<=0))
+		if(TotalTime<=0)
 		{
 			ShowLevelFailed();
 		}
@@ -253,7 +253,7 @@ public class GameplayController : MonoBehaviour {
 		if(innerViewFlage==true){
 			innerViewFlage=false;
 			SelectedCar.gameObject.transform.GetChild(1).gameObject.SetActive(true);
-			smoothefollowcam=FindObjectOfType<SmoothFollowCSharp>() as SmoothFollowCSharp;
+			smoothefollowcam=FindObjectOfType<SmoothFollowCSharp>();
 			smoothefollowcam.target= SelectedCar.transform;
 		}else{
 			innerViewFlage=true;

@@ -35,7 +35,7 @@ public class PoliceCarNavMesh : MonoBehaviour
 			return;
 		
 		float dis = Vector3.Distance (target.position, transform.position);
-		Debug.Log (("Remaining Distance is " + dis));
+		Debug.Log ("Remaining Distance is " + dis);
 		
 		
 		

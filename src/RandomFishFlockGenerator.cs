@@ -61,7 +61,7 @@ public class RandomFishFlockGenerator : MonoBehaviour
 			// For every fish
 			for (int i = 0; i < nb; i++) {
 				// Instantiate it at a random valid position
-				GameObject clone = Instantiate (Model) as GameObject;
+				GameObject clone = Instantiate (Model);
 				// Every clone gets the Fish tag, whether it is prey or attacking.
 				clone.tag = "Fish";
 				// Prey clones get a Prey script, and attackers get the attack AI plus a follow
