@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CubeTestScript : MonoBehaviour {
 
-	Animator obj;
+	Animator animator;
 
 	public GameObject CubeInstant;
 
@@ -17,10 +17,10 @@ public class CubeTestScript : MonoBehaviour {
 		if (Input.GetKeyDown ("space"))
 		{
 
-			obj = transform.GetComponent<Animator> ();
+			animator = transform.GetComponent<Animator> ();
 
 
-			Vector3 Current_Pos = obj.transform.localPosition;
+			Vector3 Current_Pos = animator.transform.localPosition;
 
 			// Spawns at this object's local position used as a world position, with no rotation.
 			Instantiate (CubeInstant, Current_Pos, Quaternion.identity);

@@ -122,14 +122,14 @@ public class FishAttackAI : MonoBehaviour {
 				Object.Destroy(gameObject.GetComponent<Animator>());
 			}
 			// Runs before this component is destroyed, while Name and LevNO are still readable.
-			Checking ();
+			CountKill ();
 				Object.Destroy (gameObject.GetComponent<FishAttackAI> ());
 				Object.Destroy (gameObject.GetComponent<SmoothFollowCSharp> ());
 				PlayerFish.EatPreyFinally (gameObject);
 			gameObject.SendMessage("TestAllDeath");
 			}
 	}
-	void Checking(){
+	void CountKill(){
 		if(LevNO==2 || LevNO==5 || LevNO==8 || LevNO==11){
 			if (Name.ToString()=="AttackedFish") {
 				LevHandling.CounterOfHuman_TopWater++;

@@ -54,8 +54,8 @@ public class GameplayController : MonoBehaviour {
 		// Resets the time scale, since the complete, failed and pause screens leave it at 0.
 		Time.timeScale=1;
 
-		obj = FindObjectOfType<CamSmoothFollow>();
-		Debug.Log("Obj find"+obj.name);
+		camFollow = FindObjectOfType<CamSmoothFollow>();
+		Debug.Log("Obj find"+camFollow.name);
 		int previousCoins=PlayerPrefs.GetInt("Coins");
 		Debug.Log("rupee previojs"+previousCoins);
 		rupee=previousCoins+rupee;
@@ -76,10 +76,10 @@ public class GameplayController : MonoBehaviour {
 	void LateUpdate(){
 		
 		// Re-targets the camera every frame in case the selected vehicle changes.
-		obj.target = SelectedCar.transform;
+		camFollow.target = SelectedCar.transform;
 	}
 	int Triggercont =0;
-	CamSmoothFollow obj;
+	CamSmoothFollow camFollow;
 
 	void InitLevels(int Lnum){
 		for (int i=0;i<LevelsArray.Length;i++) {
@@ -206,23 +206,23 @@ public class GameplayController : MonoBehaviour {
 	public void NextLevel()
 	{
 		Time.timeScale=1;
-		int lvock=PlayerPrefs.GetInt("lockFrom");
-		int laa=PlayerPrefs.GetInt("LevelNo");
+		int lockFrom=PlayerPrefs.GetInt("lockFrom");
+		int levelNo=PlayerPrefs.GetInt("LevelNo");
 		// The level number is capped at 10. The unlock counter stops increasing once it reaches
 		// 10.
-		if(laa<10)
+		if(levelNo<10)
 		{
-			laa=laa+1;
+			levelNo=levelNo+1;
 		}
 		else
 		{
-			laa=10;
+			levelNo=10;
 		}
-		PlayerPrefs.SetInt("LevelNo",laa);
-			if(lvock<10)
+		PlayerPrefs.SetInt("LevelNo",levelNo);
+			if(lockFrom<10)
 		{
-			lvock=lvock+1;
-			PlayerPrefs.SetInt("lockFrom",lvock);
+			lockFrom=lockFrom+1;
+			PlayerPrefs.SetInt("lockFrom",lockFrom);
 		}
 		MASHApplication.LoadLevel("FreeGameplay_FlyingDolphin copy");
 	}

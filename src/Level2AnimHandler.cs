@@ -22,13 +22,13 @@ public class Level2AnimHandler : MonoBehaviour {
 		 // Triggercont stays above zero after the first entry, so the handover runs once.
 		 if (other.CompareTag ("Player") && Triggercont == 0) {
 			Debug.Log ("Animation start for level one");
-			GameObject temp = GameObject.FindGameObjectWithTag ("Player");
-			Debug.Log ("teemp name is" + temp.name);
+			GameObject player = GameObject.FindGameObjectWithTag ("Player");
+			Debug.Log ("teemp name is" + player.name);
 
 			Triggercont ++;
             // Hides the player so the filling animation can take over the view; level completion
             // follows after 10 seconds.
-            temp.SetActive(false);
+            player.SetActive(false);
 			fillingAnim.gameObject.SetActive (true);
 			level2obj =FindObjectOfType <intileveltwoObj >();
 			

@@ -18,11 +18,11 @@ public class LevelFiveControls : MonoBehaviour {
 		 // The first Player entry completes the level at once; Triggercont blocks repeats.
 		 if (other.CompareTag ("Player") && Triggercont == 0) {
 			Debug.Log ("Animation start for level one");
-			GameObject temp = GameObject.FindGameObjectWithTag ("Player");
-			Debug.Log ("teemp name is" + temp.name);
+			GameObject player = GameObject.FindGameObjectWithTag ("Player");
+			Debug.Log ("teemp name is" + player.name);
 			
 			Triggercont ++;
-            temp.SetActive(false);
+            player.SetActive(false);
 			ShowLevelComplete ();
 			
 		}

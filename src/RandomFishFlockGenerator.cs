@@ -50,11 +50,11 @@ public class RandomFishFlockGenerator : MonoBehaviour
 		if (Model != null) {
 		
 			// Instantiate the point
-			GameObject obj = (GameObject)Instantiate (Resources.Load ("Map/MapPointEnemy", typeof(GameObject)));
+			GameObject mapPoint = (GameObject)Instantiate (Resources.Load ("Map/MapPointEnemy", typeof(GameObject)));
 			// The map point sits at the generator's origin with no rotation.
-			obj.transform.parent = transform;
-			obj.transform.localPosition = Vector3.zero;
-			obj.transform.localEulerAngles = Vector3.zero;
+			mapPoint.transform.parent = transform;
+			mapPoint.transform.localPosition = Vector3.zero;
+			mapPoint.transform.localEulerAngles = Vector3.zero;
 		
 			// Spawn a random ammount of fish
 			int nb = Random.Range (MinMembers, MaxMembers);

@@ -26,11 +26,8 @@ public class RandomFishPatchGenerator : MonoBehaviour
 	// Generates a random patch and returns it
 	GameObject GenerateRandomPatch ()
 	{	
-		GameObject InstantiatedPatch;
 		// Randomely instantiate the patch
-		InstantiatedPatch = Instantiate (Patches [Random.Range (0, Patches.Length)]);
-
-		return InstantiatedPatch;
+		return Instantiate (Patches [Random.Range (0, Patches.Length)]);
 	}
 
 	// Test for range
@@ -46,28 +43,21 @@ public class RandomFishPatchGenerator : MonoBehaviour
 	// Is in range
 	bool IsInRange (Vector3 pos)
 	{
-		float Ax, Bx, Cx, Dx;
-		float Ay, By, Cy, Dy;
-		float Cz;
+		float MaxX, MaxY, MaxZ;
+		float MinX, MinY, MinZ;
 
 		var objPos = transform.position;
 
-		// The box is this object's position offset by RangePos and RangeNeg. Ax and Dx bound x, Bx
-		// and Ay bound y, Cx and By bound z.
-		Ax = objPos.x + RangePos.x;
-		Bx = objPos.y + RangePos.y;
-		Cx = objPos.z + RangePos.z;
+		// The box is this object's position offset by RangePos and RangeNeg.
+		MaxX = objPos.x + RangePos.x;
+		MaxY = objPos.y + RangePos.y;
+		MaxZ = objPos.z + RangePos.z;
 		
-		Dx = objPos.x + RangeNeg.x;
-		Ay = objPos.y + RangeNeg.y;
-		By = objPos.z + RangeNeg.z;
+		MinX = objPos.x + RangeNeg.x;
+		MinY = objPos.y + RangeNeg.y;
+		MinZ = objPos.z + RangeNeg.z;
 		
-		Cy = pos.x;
-		Dy = pos.y;
-		
-		Cz = pos.z;
-		
-		if (TestRange (Cy, Ax, Dx) && TestRange (Dy, Bx, Ay) && TestRange (Cz, Cx, By)) {
+		if (TestRange (pos.x, MaxX, MinX) && TestRange (pos.y, MaxY, MinY) && TestRange (pos.z, MaxZ, MinZ)) {
 			return true;
 		} else
 			return false;
@@ -78,31 +68,31 @@ public class RandomFishPatchGenerator : MonoBehaviour
 	{
 		// The int cast truncates toward zero, so cells are counted outward from the origin on each
 		// side.
-		Vector3 MultResult = new Vector3 ((int)(pos.x / PatchSize.x), (int)(pos.y / PatchSize.y), (int)(pos.z / PatchSize.z));
-		Vector3 MultValue = new Vector3 (MultResult.x * PatchSize.x, MultResult.y * PatchSize.y, MultResult.z * PatchSize.z);
+		Vector3 CellIndex = new Vector3 ((int)(pos.x / PatchSize.x), (int)(pos.y / PatchSize.y), (int)(pos.z / PatchSize.z));
+		Vector3 PatchPosition = new Vector3 (CellIndex.x * PatchSize.x, CellIndex.y * PatchSize.y, CellIndex.z * PatchSize.z);
 
-		// Assigning the calculation Vars
-		Vector3 CalcVar = new Vector3 (PatchSize.x / 2, PatchSize.y / 2, PatchSize.z / 2);
+		// Half a patch on each axis
+		Vector3 HalfSize = new Vector3 (PatchSize.x / 2, PatchSize.y / 2, PatchSize.z / 2);
 
 		// This yields the cell center. With PatchSize.x 10, pos.x 23 gives 20 + 5 = 25, and pos.x
 		// -23 gives -20 - 5 = -25.
 		if (pos.x < 0)
-			CalcVar.x = CalcVar.x * -1;
+			HalfSize.x = HalfSize.x * -1;
 		if (pos.y < 0)
-			CalcVar.y = CalcVar.y * -1;
+			HalfSize.y = HalfSize.y * -1;
 		if (pos.z < 0)
-			CalcVar.z = CalcVar.z * -1;
+			HalfSize.z = HalfSize.z * -1;
 
-		MultValue.x += CalcVar.x;
-		MultValue.y += CalcVar.y;
-		MultValue.z += CalcVar.z;
+		PatchPosition.x += HalfSize.x;
+		PatchPosition.y += HalfSize.y;
+		PatchPosition.z += HalfSize.z;
 
 		// With hasFixedY set, patches stay at the generator's height whatever the player's y.
 		if (hasFixedY) {
-			MultValue.y = transform.position.y;
+			PatchPosition.y = transform.position.y;
 		}
 
-		return MultValue;
+		return PatchPosition;
 	}
 
 	// Is same as last
