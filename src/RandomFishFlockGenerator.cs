@@ -83,7 +83,7 @@ public class RandomFishFlockGenerator : MonoBehaviour
 				BoxCollider bc = clone.AddComponent<BoxCollider> ();
 				// As a trigger, contacts reach OnTriggerEnter rather than OnCollisionEnter.
 				bc.isTrigger = true;
-				bc.center = new Vector3 (0, 0.27f, -0.07f);
+				bc.center = ColliderPosition;
 				bc.size = ColliderScale;
 				// Assign it to the parent
 				clone.transform.parent = gameObject.transform;
