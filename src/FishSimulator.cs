@@ -101,8 +101,7 @@ public class FishSimulator : MonoBehaviour
 		P.transform.localPosition = new Vector3 (-0.0122f, 0.0143f, 0.0133f);
 			P.transform.localScale = new Vector3 (P.transform.localScale.x * 0.8f, P.transform.localScale.y * 0.8f, P.transform.localScale.z * 0.8f);
 			AttackedPrey = P;
-			GameObject BloodObject = BloodDefault ;
-			if (BloodObject != null) {
+			if (BloodDefault != null) {
 			}
 
 			AnimationController.SetBool ("Attack", true);
